@@ -5,6 +5,9 @@ using System.Net;
 
 namespace Common
 {
+    delegate void HttpReceiveDelegate(long current, long total);
+    delegate void LongDelegate(long value);
+
     class HttpRequestFailException : ApplicationException
     {
         public HttpRequestFailException(string error)
