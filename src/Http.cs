@@ -120,6 +120,7 @@ namespace Common
             Stream readStream = response.GetResponseStream();
             StreamReader readStreamReader = new StreamReader(readStream);
             result = readStreamReader.ReadToEnd();
+            response.Close();
 
             return result;
         }
@@ -157,6 +158,7 @@ namespace Common
                         FireReceive(currentSize, fileSize);
                     }
                 }
+                httpWebResponse.Close();
             }
             catch (System.Threading.ThreadAbortException)
             {
