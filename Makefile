@@ -3,7 +3,7 @@ STUB = stubs/libkernel32.so
 # The code joins paths with backslashes; the stand-in gives Mono the Windows console functions.
 MONO_ENV = MONO_IOMAP=all LD_PRELOAD=$(CURDIR)/$(STUB)
 
-.PHONY: build test clean
+.PHONY: build test run clean
 
 build: $(STUB)
 	xbuild /nologo /verbosity:minimal Mp3Player.sln
@@ -19,5 +19,8 @@ test: build
 		xvfb-run -a nunit-console -nologo -xml=$$home/TestResult.xml tests/bin/Debug/Mp3Player.Tests.dll; \
 	status=$$?; rm -rf $$home; exit $$status
 
+run: build
+	$(MONO_ENV) mono example/bin/Debug/Example.exe
+
 clean:
-	rm -rf src/bin src/obj tests/bin tests/obj $(STUB)
+	rm -rf src/bin src/obj tests/bin tests/obj example/bin example/obj $(STUB)
