@@ -158,7 +158,6 @@ namespace Common
                         FireReceive(currentSize, fileSize);
                     }
                 }
-                httpWebResponse.Close();
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -169,6 +168,10 @@ namespace Common
                     SilentFile.Delete(filename);
                 }
                 throw;
+            }
+            finally
+            {
+                httpWebResponse.Close();
             }
             
         }

@@ -133,6 +133,18 @@ namespace Mp3Player.Tests
         }
 
         [Test, Timeout(30000)]
+        public void FailedFileDownloadsLeaveTheNextRequestFree()
+        {
+            Http http = new Http();
+            string filename = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "song.mp3");
+            for (int i = 0; i < 3; ++i)
+            {
+                Assert.Throws<DirectoryNotFoundException>(delegate { http.DownloadFile(root + "file", filename); });
+            }
+            Assert.AreEqual("hello", http.DownloadString(root + "text"));
+        }
+
+        [Test, Timeout(30000)]
         public void RequestsGoThroughTheProxyWhenOneIsSet()
         {
             // A plain loopback listener plays the proxy and answers the request line it is sent.
