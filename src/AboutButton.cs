@@ -14,12 +14,13 @@ namespace Common
         {
             AboutForm form = new AboutForm();
 
-            Form parentForm = this.Parent as Form;
+            Form parentForm = this.FindForm();
             
             Rectangle bound = Utility.CenterRectangle(parentForm.Bounds , form.Bounds);
             form.InitialBound = bound;
 
             form.ShowDialog();
+            form.Dispose();
 
             base.OnClick(e);
         }

@@ -12,10 +12,26 @@ namespace Mp3Player.Tests
         public void ClickingAboutShowsTheDialogCentredOverItsFormAndOkClosesIt()
         {
             Form host = new Form();
-            host.StartPosition = FormStartPosition.Manual;
-            host.Bounds = new Rectangle(40, 30, 700, 500);
             AboutButton button = new AboutButton();
             host.Controls.Add(button);
+            ClickAndCheckTheDialog(host, button);
+        }
+
+        [Test]
+        public void AnAboutButtonInsideAPanelCentresTheDialogOverTheForm()
+        {
+            Form host = new Form();
+            Panel panel = new Panel();
+            host.Controls.Add(panel);
+            AboutButton button = new AboutButton();
+            panel.Controls.Add(button);
+            ClickAndCheckTheDialog(host, button);
+        }
+
+        void ClickAndCheckTheDialog(Form host, AboutButton button)
+        {
+            host.StartPosition = FormStartPosition.Manual;
+            host.Bounds = new Rectangle(40, 30, 700, 500);
             host.Show();
 
             Rectangle shownBounds = Rectangle.Empty;
@@ -40,7 +56,14 @@ namespace Mp3Player.Tests
             };
             timer.Start();
 
-            button.PerformClick();
+            try
+            {
+                button.PerformClick();
+            }
+            finally
+            {
+                timer.Stop();
+            }
 
             Assert.AreEqual(Utility.CenterRectangle(host.Bounds, new AboutForm().Bounds), shownBounds);
             Assert.AreEqual("Mp3 Player", title);
