@@ -150,7 +150,7 @@ namespace Common
                 for (int i = 0; i < Config.FilenameConflictResolveMaxAttempt; ++i)
                 {
                     // Example: C:\a\song.mp3 becomes C:\a\song_0.mp3.
-                    newName = string.Format("{0}\\{1}_{2}{3}", folder, filenameWithoutExtension, i, extension);
+                    newName = Path.Combine(folder, string.Format("{0}_{1}{2}", filenameWithoutExtension, i, extension));
 
                     if (!File.Exists(newName))
                     {

@@ -54,10 +54,10 @@ namespace Mp3Player.Tests
 
                 File.WriteAllText(song, "");
                 string first = Utility.EnsureUniqueFileName(song);
-                Assert.AreEqual(folder + "\\song_0.mp3", first);
+                Assert.AreEqual(Path.Combine(folder, "song_0.mp3"), first);
 
                 File.WriteAllText(first, "");
-                Assert.AreEqual(folder + "\\song_1.mp3", Utility.EnsureUniqueFileName(song));
+                Assert.AreEqual(Path.Combine(folder, "song_1.mp3"), Utility.EnsureUniqueFileName(song));
             }
             finally
             {
