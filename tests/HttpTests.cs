@@ -136,7 +136,7 @@ namespace Mp3Player.Tests
         public void FailedFileDownloadsLeaveTheNextRequestFree()
         {
             Http http = new Http();
-            string filename = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "song.mp3");
+            string filename = Path.Combine(Path.GetTempPath(), Utility.MakeRandomFilename(), "song.mp3");
             for (int i = 0; i < 3; ++i)
             {
                 Assert.Throws<DirectoryNotFoundException>(delegate { http.DownloadFile(root + "file", filename); });
