@@ -31,31 +31,31 @@ namespace Common
             add
             {
                 HttpReceiveDelegate oldEvent;
-                HttpReceiveDelegate event2 = this.m_receive;
+                HttpReceiveDelegate currentEvent = this.m_receive;
                 do
                 {
-                    oldEvent = event2;
+                    oldEvent = currentEvent;
                     HttpReceiveDelegate newEvent = (HttpReceiveDelegate)Delegate.Combine(oldEvent, value);
-                    event2 = System.Threading.Interlocked.CompareExchange<HttpReceiveDelegate>(ref this.m_receive, newEvent, oldEvent);
+                    currentEvent = System.Threading.Interlocked.CompareExchange<HttpReceiveDelegate>(ref this.m_receive, newEvent, oldEvent);
                 }
-                while (event2 != oldEvent);
+                while (currentEvent != oldEvent);
             }
             remove
             {
                 HttpReceiveDelegate oldEvent;
-                HttpReceiveDelegate event2 = this.m_receive;
+                HttpReceiveDelegate currentEvent = this.m_receive;
                 do
                 {
-                    oldEvent = event2;
+                    oldEvent = currentEvent;
                     HttpReceiveDelegate newEvent = (HttpReceiveDelegate)Delegate.Remove(oldEvent, value);
-                    event2 = System.Threading.Interlocked.CompareExchange<HttpReceiveDelegate>(ref this.m_receive, newEvent, oldEvent);
+                    currentEvent = System.Threading.Interlocked.CompareExchange<HttpReceiveDelegate>(ref this.m_receive, newEvent, oldEvent);
                 }
-                while (event2 != oldEvent);
+                while (currentEvent != oldEvent);
             }
         }
 
 
-        private LongDelegate m_longEvent;
+        private LongDelegate m_fileSizeEvent;
         /// <summary>
         /// Same lock-free pattern as OnReceive.
         /// </summary>
@@ -64,26 +64,26 @@ namespace Common
             add
             {
                 LongDelegate oldEvent;
-                LongDelegate event2 = this.m_longEvent;
+                LongDelegate currentEvent = this.m_fileSizeEvent;
                 do
                 {
-                    oldEvent = event2;
+                    oldEvent = currentEvent;
                     LongDelegate newEvent = (LongDelegate)Delegate.Combine(oldEvent, value);
-                    event2 = System.Threading.Interlocked.CompareExchange<LongDelegate>(ref this.m_longEvent, newEvent, oldEvent);
+                    currentEvent = System.Threading.Interlocked.CompareExchange<LongDelegate>(ref this.m_fileSizeEvent, newEvent, oldEvent);
                 }
-                while (event2 != oldEvent);
+                while (currentEvent != oldEvent);
             }
             remove
             {
                 LongDelegate oldEvent;
-                LongDelegate event2 = this.m_longEvent;
+                LongDelegate currentEvent = this.m_fileSizeEvent;
                 do
                 {
-                    oldEvent = event2;
+                    oldEvent = currentEvent;
                     LongDelegate newEvent = (LongDelegate)Delegate.Remove(oldEvent, value);
-                    event2 = System.Threading.Interlocked.CompareExchange<LongDelegate>(ref this.m_longEvent, newEvent, oldEvent);
+                    currentEvent = System.Threading.Interlocked.CompareExchange<LongDelegate>(ref this.m_fileSizeEvent, newEvent, oldEvent);
                 }
-                while (event2 != oldEvent);
+                while (currentEvent != oldEvent);
             }
         }
 
@@ -127,8 +127,6 @@ namespace Common
 
         public void DownloadFile(string url, string filename)
         {
-            string result = string.Empty;
-
             HttpWebRequest httpWebRequest = GetRequest(url);
             WebResponse httpWebResponse = httpWebRequest.GetResponse();
             Stream readStream = httpWebResponse.GetResponseStream();
@@ -217,9 +215,9 @@ namespace Common
         }
         private void FireOnFileSize(long value)
         {
-            if (m_longEvent != null)
+            if (m_fileSizeEvent != null)
             {
-                m_longEvent(value);
+                m_fileSizeEvent(value);
             }
         }
     }
