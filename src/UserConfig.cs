@@ -18,9 +18,6 @@ namespace Common
         {
             s_key = string.Empty;
             s_ballonTipShowCount = 0;
-
-            s_key = string.Empty;
-            s_ballonTipShowCount = 0;
             s_saveFolder = string.Empty;
 
             Load();
@@ -129,7 +126,7 @@ namespace Common
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 
             }
