@@ -29,7 +29,7 @@ namespace Common
         private void InitializeComponent()
         {
             this.btnOK = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lbLicense = new System.Windows.Forms.Label();
             this.txtLicense = new System.Windows.Forms.TextBox();
             this.lbUrl = new System.Windows.Forms.LinkLabel();
             this.lbWebsite = new System.Windows.Forms.Label();
@@ -46,14 +46,14 @@ namespace Common
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
-            // label2
+            // lbLicense
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(28, 62);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(53, 12);
-            this.label2.TabIndex = 4;
-            this.label2.Text = "License:";
+            this.lbLicense.AutoSize = true;
+            this.lbLicense.Location = new System.Drawing.Point(28, 62);
+            this.lbLicense.Name = "lbLicense";
+            this.lbLicense.Size = new System.Drawing.Size(53, 12);
+            this.lbLicense.TabIndex = 4;
+            this.lbLicense.Text = "License:";
             // 
             // txtLicense
             // 
@@ -74,7 +74,7 @@ namespace Common
             this.lbUrl.TabIndex = 2;
             this.lbUrl.TabStop = true;
             this.lbUrl.Text = "http://www.ixrivio.biz";
-            this.lbUrl.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.lbUrl.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lbUrl_LinkClicked);
             // 
             // lbWebsite
             // 
@@ -101,7 +101,7 @@ namespace Common
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(421, 261);
             this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lbLicense);
             this.Controls.Add(this.txtLicense);
             this.Controls.Add(this.lbUrl);
             this.Controls.Add(this.lbWebsite);
@@ -124,7 +124,7 @@ namespace Common
         private System.Windows.Forms.Label lbWebsite;
         private System.Windows.Forms.LinkLabel lbUrl;
         private System.Windows.Forms.TextBox txtLicense;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lbLicense;
         private System.Windows.Forms.Button btnOK;
     }
 }

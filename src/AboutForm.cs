@@ -33,7 +33,7 @@ namespace Common
             Icon = Mp3Player.Properties.Resources.icon;
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lbUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start(Mp3Player.Properties.Resources.AppWebUrl);
         }
