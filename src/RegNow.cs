@@ -6,8 +6,7 @@ namespace Common
     {
         public static string GetBuyUrl()
         {
-            string buyUrl = RegGetBuyURL("Ixrivio", Config.AppName, "0");
-            return buyUrl;
+            return RegGetBuyURL("Ixrivio", Config.AppName, "0");
         }
 
         /// <summary>
@@ -16,16 +15,12 @@ namespace Common
         /// </summary>
         private static string RegGetBuyURL(string publisher, string appName, string appVer)
         {
-            string subKey = null;
             // Build the full subkey string
-            subKey = "\\SOFTWARE\\Digital River\\SoftwarePassport\\" + publisher + "\\" + appName + "\\" + appVer;
-
-
-            string buyurl = null;
+            string subKey = "\\SOFTWARE\\Digital River\\SoftwarePassport\\" + publisher + "\\" + appName + "\\" + appVer;
 
 
             // Read the BuyURL value
-            buyurl = Registry.GetValue("HKEY_LOCAL_MACHINE" + subKey, "BuyURL", null) as string;
+            string buyurl = Registry.GetValue("HKEY_LOCAL_MACHINE" + subKey, "BuyURL", null) as string;
             // GetValue returns null when the key or value is absent, and a non-string value also
             // becomes null here.
             if (string.IsNullOrEmpty(buyurl))

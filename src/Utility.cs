@@ -44,8 +44,7 @@ namespace Common
 
             if (folderName.EndsWith("\\"))
             {
-                int length = folderName.Length;
-                folderName = folderName.Substring(0, length - 1);
+                folderName = folderName.Substring(0, folderName.Length - 1);
             }
 
             return folderName;
@@ -182,8 +181,7 @@ namespace Common
             int left = (outerRectangle.Left + outerRectangle.Right) / 2 - innerRectangle.Width / 2;
             int top = (outerRectangle.Top + outerRectangle.Bottom) / 2 - innerRectangle.Height / 2;
 
-            Rectangle result = new Rectangle(left, top, innerRectangle.Width, innerRectangle.Height);
-            return result;
+            return new Rectangle(left, top, innerRectangle.Width, innerRectangle.Height);
         }
     }
 }
